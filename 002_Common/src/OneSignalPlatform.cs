@@ -1,0 +1,35 @@
+using System.Collections;
+using System.Collections.Generic;
+
+/// <summary>
+/// Contract for each platform's OneSignal backend. GetTags and IdsAvailable return nothing, so
+/// their results cannot come from the call.
+/// </summary>
+public interface OneSignalPlatform
+{
+
+	void SetLogLevel(OneSignal.LOG_LEVEL logLevel, OneSignal.LOG_LEVEL visualLevel);
+
+	void RegisterForPushNotifications();
+
+	void SendTag(string tagName, string tagValue);
+
+	void SendTags(IDictionary<string, string> tags);
+
+	void GetTags();
+
+	void DeleteTag(string key);
+
+	void DeleteTags(IList<string> keys);
+
+	void IdsAvailable();
+
+	void SetSubscription(bool enable);
+
+	void PostNotification(Dictionary<string, object> data);
+
+	void SyncHashedEmail(string email);
+
+	void PromptLocation();
+
+}
