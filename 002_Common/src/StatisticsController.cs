@@ -1,6 +1,6 @@
-using DG.Tweening;
 using MainMenu;
 using Statistics;
+using Statistics.Logic;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;

@@ -1,7 +1,5 @@
 using Game.GameCommon;
 using System;
-using RDG;
-using Game.GameState;
 
 namespace Logic
 {
