@@ -18,7 +18,6 @@ namespace UnityEngine
 
         public static void RunFrame(float deltaTime)
         {
-            Time.deltaTime = deltaTime;
             Time.time += deltaTime;
             foreach (MonoBehaviour behaviour in Running().Where(b => !b.m_started))
             {

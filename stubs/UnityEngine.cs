@@ -162,7 +162,6 @@ namespace UnityEngine
         public override string name
         {
             get { return gameObject.name; }
-            set { gameObject.name = value; }
         }
 
         public T GetComponent<T>()
@@ -290,7 +289,7 @@ namespace UnityEngine
 
         public int GetSiblingIndex()
         {
-            return m_parent == null ? 0 : m_parent.m_children.IndexOf(this);
+            return m_parent.m_children.IndexOf(this);
         }
 
         public void SetSiblingIndex(int index)
@@ -457,8 +456,6 @@ namespace UnityEngine
     public static class Time
     {
         public static float time { get; internal set; }
-
-        public static float deltaTime { get; internal set; }
     }
 
     /// <summary>
