@@ -35,7 +35,8 @@ public static class Program
         PrintDeck("Base deck", baseDeck);
         PrintDeck("Glyph deck", glyphDeck);
         PrintDeck("Tutorial deck", tutorialDeck);
-        Console.WriteLine("Tutorial deck, top five: {0}", string.Join(", ", tutorialDeck.DrawTop5Cards()));
+        List<Card> tutorialHand = tutorialDeck.DrawTop5Cards();
+        Console.WriteLine("Tutorial deck, top five: {0}; first {1}", string.Join(", ", tutorialHand), tutorialHand[0].ID);
         Console.WriteLine("Glyph deck, top card: {0}", glyphDeck.DrawTop());
 
         DoorCard door = baseDeck.PopDoor(Logic.Color.Red);
