@@ -84,7 +84,7 @@ namespace Logic
 		public override string ToString ()
 		{
 			// Every base card prints as "Blank"; subclasses override this.
-			return String.Format ("Blank");
+			return "Blank";
 		}
 
 		public bool IsBlank()

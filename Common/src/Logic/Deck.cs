@@ -125,7 +125,7 @@ namespace Logic
 				{
 					if(j<GLYPHS_DOOR_COUNT)
 						cardList.Add(new DoorCard(DoorEnum.Normal, color, (CardId)id + j));
-					else if(j<GLYPHS_DOOR_COUNT + 2)
+					else if(j<GLYPHS_DOOR_COUNT + GLYPHS_GLYPH_COUNT)
 						cardList.Add(new LocationCard(LocationEnum.Glyph, color, (CardId)id + j));
 				}
 				id += GLYPHS_COLORS_COUNT[i];
@@ -333,11 +333,11 @@ namespace Logic
 		{
 			// Takes the matching door nearest the bottom; with none, the index is -1 and the
 			// indexer throws.
-			var doors = cardList.FindIndex (x => x is DoorCard && x.Color == doorColor);
+			var doorIndex = cardList.FindIndex (x => x is DoorCard && x.Color == doorColor);
 
-			var cardToReturn = cardList[doors] as DoorCard;
+			var cardToReturn = cardList[doorIndex] as DoorCard;
 
-			cardList.RemoveAt (doors);
+			cardList.RemoveAt (doorIndex);
 
 			return cardToReturn;
 		}
