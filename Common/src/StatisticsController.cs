@@ -39,7 +39,7 @@ public class StatisticsController : MonoBehaviour
     // Methods
     //---------------------
 
-    #region Initization
+    #region Initialization
 
     private void Start()
     {
@@ -168,10 +168,10 @@ public class StatisticsController : MonoBehaviour
         foreach (Transform currStat in statsGroup)
         {
             // Get name to check the statistic, remove index.
-            var chilName = currStat.GetChild(0).name;
+            var childName = currStat.GetChild(0).name;
             // Drops the last two characters of the title object's name, e.g. "TotalPlayed01"
             // becomes "TotalPlayed". Names need exactly two trailing characters.
-            var name = chilName.Remove(chilName.Length - 2);
+            var name = childName.Remove(childName.Length - 2);
 
             // Get the new value.
             string newVal = string.Empty;
