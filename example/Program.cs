@@ -1,4 +1,4 @@
-// The start: a console program that does the engine's part and no more. It builds the objects that
+// The example: a console program that does the engine's part and no more. It builds the objects that
 // the game's scenes hold, runs the frames, sends the pointer events and clicks that a player makes,
 // and prints what each part of the game shows.
 using System;
